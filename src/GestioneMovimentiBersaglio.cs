@@ -27,9 +27,9 @@ public class GestioneMovimentiBersaglio : MonoBehaviour {
 	void Start () {
 		premuto = false;
 		
-		// Find returns null when no object has this name, so Update checks for null before reading
-		// the button's state.
-		buttonFIRE = GameObject.Find("GUIbuttonFIRE");
+		// The fire button is GUIButtonFire, as the other scripts name it; Update still checks for
+		// null, for a scene without one.
+		buttonFIRE = GameObject.Find("GUIButtonFire");
 	}
 	
 	// Update is called once per frame

@@ -94,24 +94,15 @@ public class GestioneTouchButton : MonoBehaviour {
 			
 		} else {
 			
-			if (Input.touchCount == 0) {
-				
-				premuto = false;
-				
-			}
+			premuto = false;
 			
-			// Each touch overwrites the result, so the last touch decides: a later finger outside
-			// the region cancels an earlier finger inside it.
+			// The button is held while any touch lies in its region, whatever the other fingers do.
 			foreach (Touch tempTouch in Input.touches) {
 				
 				if (region.Contains(new Vector2(tempTouch.position.x, Screen.height - tempTouch.position.y))) {
 					
 					premuto = true;
 			
-				} else {
-					
-					premuto = false;
-					
 				}
 		
 			}
