@@ -34,7 +34,10 @@ static class Play
 		generatoreMondo.giocoRiesumato = true;
 		generatoreMondo.LEVEL = level;
 		Input.touches = new Touch[0];
+		// The aim straight ahead, so that the protagonist and the camera keep facing one way.
+		Play.Run("mouse 400 450 up");
 		Scene("game");
+		Play.Run("wait 0.05");
 	}
 
 	public static void Run(params string[] commands)
