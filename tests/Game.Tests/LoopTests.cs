@@ -145,6 +145,8 @@ public class LoopTests
 	[Fact]
 	public void TheGamePlaysItsBackgroundAndEffectSounds()
 	{
+		// Play sets its own standard error up first; the sounds are heard here after that.
+		Play.Run();
 		StringWriter heard = new StringWriter();
 		Console.SetError(heard);
 		try {
