@@ -52,7 +52,7 @@ public class LevelTests
 		Assert.True(Vector3.Distance(new Vector3(Aim.x, start.y, Aim.z), walkTarget.transform.position) < 1);
 		Vector3 way = Protagonista.rigidbody.velocity;
 		Assert.True(Vector3.Distance(walkTarget.transform.position - Protagonista.transform.position, way) < 1);
-		Assert.True(Vector3.Distance(Protagonista.transform.rotation * Vector3.forward, way.normalized) < 0.01f);
+		Assert.True(Vector3.Distance(Protagonista.transform.rotation * new Vector3(0, 0, 1), way.normalized) < 0.01f);
 		Play.Run("wait 1");
 		Assert.True(Vector3.Distance(Protagonista.transform.position, start) > 1);
 		Play.Run("mouse 400 450 up", "wait 0.01");

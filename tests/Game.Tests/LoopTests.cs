@@ -29,6 +29,11 @@ public class LoopTests
 		generatoreMondo.ENEMY_SPEED = generatoreMondo.ENEMY_SPEED_NORMAL;
 		Assert.True(Vector3.Distance((Protagonista.transform.position - before) / 2, nemico.rigidbody.velocity) < 0.01f);
 
+		GameObject intelligente = Play.Spawn("nemicoGenerico", Protagonista.transform.position + new Vector3(0, 0, 30));
+		intelligente.GetComponent<nemicoController>().intelligente = true;
+		Play.Seconds(1);
+		Assert.Equal(30 - 3.5f, Vector3.Distance(Protagonista.transform.position, intelligente.transform.position), 0.1f);
+
 		int captives = generatoreMondo.CAPTIVES;
 		Play.Spawn("prigioniero", nemico.transform.position);
 		Play.Run("wait 0.01");
@@ -196,12 +201,26 @@ public class LoopTests
 		Assert.Contains("HUD/Button_level/Text: Level: 3\n", shown);
 		Assert.Contains("HUD/Button_score/Text: Score: 250\n", shown);
 
-		generatoreMondo.giocoCaricato = false;
-		generatoreMondo.giocoRiesumato = false;
-		generatoreMondo.numeroPartitaCaricata = 1;
-		generatoreMondo.LEVEL = 1;
-		Play.Scene("game");
+		Resume(1);
 		Assert.Equal(3, generatoreMondo.LEVEL);
 		Assert.Equal(250, statistiche.score);
+	}
+
+	static void Resume(int entry)
+	{
+		generatoreMondo.giocoCaricato = false;
+		generatoreMondo.giocoRiesumato = false;
+		generatoreMondo.numeroPartitaCaricata = entry;
+		Play.Scene("game");
+	}
+
+	[Fact]
+	public void AGameResumedFromABrokenRankingEntryStartsAtLevelOne()
+	{
+		PlayerPrefs.SetString("score7", "4|many");
+		Resume(7);
+		PlayerPrefs.SetString("score7", "");
+		Assert.Equal(1, generatoreMondo.LEVEL);
+		Assert.Equal(10 * 10, Play.Count("capsula(Clone)"));
 	}
 }
