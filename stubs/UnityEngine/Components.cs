@@ -97,11 +97,10 @@ namespace UnityEngine
 
 		internal void Walk()
 		{
-			float step = 3.5f * Time.deltaTime;
-			Vector3 way = destination - transform.position;
 			if (walking) {
-				transform.position = Vector3.Distance(way, Vector3.zero) <= step ? destination : transform.position + way.normalized * step;
-				walking = Vector3.Distance(transform.position, destination) > 0;
+				float step = 3.5f * Time.deltaTime;
+				walking = Vector3.Distance(transform.position, destination) > step;
+				transform.position = walking ? transform.position + (destination - transform.position).normalized * step : destination;
 			}
 		}
 	}

@@ -13,7 +13,7 @@ namespace UnityEngine
 	{
 		private static Dictionary<string, object> values;
 
-		private static string File {
+		private static string FilePath {
 			get {
 				string file = System.Environment.GetEnvironmentVariable("PLAYERPREFS_FILE");
 				return string.IsNullOrEmpty(file) ? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile), ".playerprefs") : file;
@@ -25,8 +25,8 @@ namespace UnityEngine
 			get {
 				if (values == null) {
 					values = new Dictionary<string, object>();
-					if (System.IO.File.Exists(File)) {
-						foreach (string line in System.IO.File.ReadAllLines(File)) {
+					if (File.Exists(FilePath)) {
+						foreach (string line in File.ReadAllLines(FilePath)) {
 							string[] parts = line.Split('\t', 3);
 							if (parts.Length == 3) {
 								values[parts[1]] = parts[0] == "i" ? int.Parse(parts[2], CultureInfo.InvariantCulture)
@@ -73,7 +73,7 @@ namespace UnityEngine
 				string kind = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
 				lines.Add(kind + "\t" + pair.Key + "\t" + System.Convert.ToString(pair.Value, CultureInfo.InvariantCulture));
 			}
-			System.IO.File.WriteAllLines(File, lines);
+			File.WriteAllLines(FilePath, lines);
 		}
 	}
 }

@@ -35,6 +35,7 @@ public class LoopTests
 		Assert.Equal(30 - 3.5f, Vector3.Distance(Protagonista.transform.position, intelligente.transform.position), 0.1f);
 
 		int captives = generatoreMondo.CAPTIVES;
+		GameObject.Find("PuntoDiSalvataggio(Clone)").collider.enabled = false;
 		Play.Spawn("prigioniero", nemico.transform.position);
 		Play.Run("wait 0.01");
 		Assert.Equal(captives - 1, generatoreMondo.CAPTIVES);
