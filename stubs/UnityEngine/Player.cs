@@ -1,8 +1,9 @@
 /*
  * Stands in for Unity's player loop, scene loading, Time, Application and Resources. The host
  * registers its scene builders and resources, loads a scene and calls Player.Frame: Start once,
- * Update, LateUpdate, the due Invoke calls, a minimal physics step, OnGUI, then the destroys and
- * the scene load asked for during the frame. A frame lasts 1/60 s, scaled by Time.timeScale.
+ * a minimal physics step, Update, LateUpdate, the due Invoke calls, OnGUI, then the destroys and
+ * the scene load asked for during the frame. As in Unity, an object's Start comes before its first
+ * physics step, and the step before Update. A frame lasts 1/60 s, scaled by Time.timeScale.
  * Physics: a Rigidbody that is not kinematic moves by its velocity, a NavMeshAgent walks to its
  * destination, and two enabled box colliders (position and localScale) that start to overlap, one
  * of them with a Rigidbody, get OnTriggerEnter or OnCollisionEnter. No push-back, no gravity.
@@ -50,6 +51,7 @@ namespace UnityEngine
 					Send(behaviour, "Start");
 				}
 			}
+			Physics();
 			foreach (MonoBehaviour behaviour in behaviours) {
 				Send(behaviour, "Update");
 			}
@@ -66,7 +68,6 @@ namespace UnityEngine
 					invocation.due += invocation.repeatRate;
 				}
 			}
-			Physics();
 			foreach (MonoBehaviour behaviour in behaviours) {
 				Send(behaviour, "OnGUI");
 			}

@@ -83,7 +83,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void FireHoldsToItsRateAndAShotKillsAPrisonerOrStopsAtAWall()
+	public void FireHoldsToItsRateAndAShotKillsAPrisonerOrStopsAtAWallEvenPointBlank()
 	{
 		Play.Game(1);
 		Play.Run("key Space", "wait 0.5", "release Space");
@@ -97,10 +97,12 @@ public class LevelTests
 		Assert.Equal(prisoners, Play.Count("prigioniero(Clone)"));
 		Assert.Equal(1, statistiche.captives_killed);
 
+		// A wall round the muzzle: the shot still counts before its hit stops it.
 		Play.Game(1);
-		InLineOfFire("capsula", 2);
+		InLineOfFire("capsula", 0);
 		int rings = Play.Count("cerchioEsplosivo(Clone)");
 		Play.Run("key Space", "release Space", "wait 0.2");
+		Assert.Equal(1, statistiche.shots);
 		Assert.Equal(0, Play.Count("sparoGenerico(Clone)"));
 		Assert.Equal(rings + 1, Play.Count("cerchioEsplosivo(Clone)"));
 		Assert.Equal(0, statistiche.score + statistiche.captives_killed);

@@ -24,10 +24,9 @@ public class LoopTests
 		Assert.Equal(Vector3.Distance(lair, Protagonista.transform.position), chase, 0.01f);
 
 		generatoreMondo.ENEMY_SPEED = generatoreMondo.ENEMY_SPEED_SLOW;
-		Vector3 before = nemico.transform.position;
 		Play.Run("wait 0.01");
 		generatoreMondo.ENEMY_SPEED = generatoreMondo.ENEMY_SPEED_NORMAL;
-		Assert.True(Vector3.Distance((Protagonista.transform.position - before) / 2, nemico.rigidbody.velocity) < 0.01f);
+		Assert.True(Vector3.Distance((Protagonista.transform.position - nemico.transform.position) / 2, nemico.rigidbody.velocity) < 0.01f);
 
 		GameObject intelligente = Play.Spawn("nemicoGenerico", Protagonista.transform.position + new Vector3(0, 0, 30));
 		intelligente.GetComponent<nemicoController>().intelligente = true;
