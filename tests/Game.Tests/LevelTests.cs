@@ -59,19 +59,11 @@ public class LevelTests
 		Assert.Equal(Vector3.zero, Protagonista.rigidbody.velocity);
 	}
 
-	// An object of this prefab where the gun points, this far beyond the muzzle.
-	static GameObject InLineOfFire(string prefab, float distance)
-	{
-		Vector3 muzzle = GameObject.Find("cannone").transform.position;
-		Vector3 way = (GameObject.Find("mirino").transform.position - muzzle).normalized;
-		return Play.Spawn(prefab, muzzle + way * distance);
-	}
-
 	[Fact]
 	public void FireShootsFromTheGunAndAHitDestroysTheEnemy()
 	{
 		Play.Game(1);
-		GameObject nemico = InLineOfFire("nemicoGenerico", 2.5f);
+		GameObject nemico = Play.InLineOfFire("nemicoGenerico", 2.5f);
 		Play.Run("key Space", "release Space", "wait 0.2");
 		Assert.Equal(1, statistiche.shots);
 		Assert.Equal(0, Play.Count("nemicoGenerico(Clone)"));
@@ -92,14 +84,14 @@ public class LevelTests
 		Play.Game(1);
 		int prisoners = Play.Count("prigioniero(Clone)");
 		GameObject.Find("PuntoDiSalvataggio(Clone)").collider.enabled = false;
-		InLineOfFire("prigioniero", 2);
+		Play.InLineOfFire("prigioniero", 2);
 		Play.Run("key Space", "release Space", "wait 0.2");
 		Assert.Equal(prisoners, Play.Count("prigioniero(Clone)"));
 		Assert.Equal(1, statistiche.captives_killed);
 
 		// A wall round the muzzle: the shot still counts before its hit stops it.
 		Play.Game(1);
-		InLineOfFire("capsula", 0);
+		Play.InLineOfFire("capsula", 0);
 		int rings = Play.Count("cerchioEsplosivo(Clone)");
 		Play.Run("key Space", "release Space", "wait 0.2");
 		Assert.Equal(1, statistiche.shots);

@@ -157,8 +157,7 @@ public class LoopTests
 		try {
 			Play.Game(1);
 			Assert.True(GameObject.Find("soundController").GetComponent<AudioSource>().loop);
-			Vector3 muzzle = GameObject.Find("cannone").transform.position;
-			Play.Spawn("nemicoGenerico", muzzle + (GameObject.Find("mirino").transform.position - muzzle).normalized * 2.5f);
+			Play.InLineOfFire("nemicoGenerico", 2.5f);
 			Play.Run("key Space", "release Space", "wait 0.2");
 			statistiche.score = 1000;
 			generatoreMondo.SAVED = generatoreMondo.NUMBER_TO_SAVE;

@@ -83,4 +83,12 @@ static class Play
 	{
 		return (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/" + prefab), position, Quaternion.identity);
 	}
+
+	// An object of this prefab where the gun points, this far beyond the muzzle.
+	public static GameObject InLineOfFire(string prefab, float distance)
+	{
+		Vector3 muzzle = GameObject.Find("cannone").transform.position;
+		Vector3 way = (GameObject.Find("mirino").transform.position - muzzle).normalized;
+		return Spawn(prefab, muzzle + way * distance);
+	}
 }
