@@ -96,6 +96,10 @@ public class GestioneMovimentiBersaglio : MonoBehaviour {
 					
 					}
 					
+				} else {
+					
+					premuto = true;
+					
 				}
 				
 			} else {

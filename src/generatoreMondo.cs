@@ -460,9 +460,11 @@ public class generatoreMondo : MonoBehaviour {
 	//salva la classifica
 	public static void saveRankings () {
 		try{
+			// The list is sorted lowest first: past the maximum, the lowest are the ones left out.
+			int primo = System.Math.Max(0, classificaPunti.Count - SCORES_NUMBER_MAX);
 			for (int i = 0; i < classificaPunti.Count; i++) {
 				if(i < SCORES_NUMBER_MAX) {
-					PlayerPrefs.SetString("score" + i, classificaPunti[i]);
+					PlayerPrefs.SetString("score" + i, classificaPunti[primo + i]);
 				}
 			}
 		}catch (System.Exception ex) {

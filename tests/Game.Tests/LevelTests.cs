@@ -133,14 +133,21 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void TouchMovesTheProtagonistWithTheFireButtonInTheScene()
+	public void TouchMovesTheProtagonistWithOrWithoutTheFireButtonInTheScene()
 	{
 		Play.Game(1);
-		GameObject.Find("movimento_protagonista").GetComponent<GestioneMovimentiBersaglio>().mouseControl = false;
-		Input.touches = new[] { new Touch { position = new Vector2(400, 420) } };
-		Play.Run("wait 0.1");
-		Input.touches = new Touch[0];
-		Assert.NotEqual(Vector3.zero, Protagonista.rigidbody.velocity);
+		// The second time, a scene without the fire button: it is gone before the Starts look for it.
+		foreach (string fireButton in new[] { "GUIButtonFire", "" }) {
+			Application.LoadLevel("game");
+			Player.Frame();
+			GameObject.Find("GUIButtonFire").name = fireButton;
+			Player.Frame();
+			GameObject.Find("movimento_protagonista").GetComponent<GestioneMovimentiBersaglio>().mouseControl = false;
+			Input.touches = new[] { new Touch { position = new Vector2(400, 420) } };
+			Play.Run("wait 0.1");
+			Input.touches = new Touch[0];
+			Assert.NotEqual(Vector3.zero, Protagonista.rigidbody.velocity);
+		}
 	}
 
 	[Fact]
