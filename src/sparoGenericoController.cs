@@ -15,7 +15,7 @@ public class sparoGenericoController : MonoBehaviour {
 		cannone = GameObject.Find("cannone");
 		mirino = GameObject.Find("mirino");
 		
-		// questo if serve solo perch√© ho usato il cutscene editor di unity
+		// questo if serve solo perché ho usato il cutscene editor di unity
 		// che fa generare nuovi sparo nelle cut scene che non hanno bisogno di script
 		if(protagonista!=null) {
 			Vector3 direzione = cannone.transform.position - mirino.transform.position;
@@ -36,7 +36,7 @@ public class sparoGenericoController : MonoBehaviour {
 	}
 	
 	/* Si entra qui solo se collidono due cose che hanno almeno una rigidbody attiva. 
-	 * Questo proiettile ne ha una sempre per via della sua velocit√†. 
+	 * Questo proiettile ne ha una sempre per via della sua velocità. 
 	 * Invece il nemico e il prigioniero ne hanno una solo quando per via
 	 * della collisione hanno una caduta.
 	 */ 
@@ -44,9 +44,9 @@ public class sparoGenericoController : MonoBehaviour {
 		
 		foreach (ContactPoint contatto in collision.contacts) {
 			
-			// ogni collisione ha due collider: questo (cio√® del proiettile) ed un altro.
-			// Contact point permette di sapere quale di questi √® il sparo stesso e quale 
-			// √® l'altro punto di contatto: esso sar√† il punto dove sparo and obj A collidono.
+			// ogni collisione ha due collider: questo (cioè del proiettile) ed un altro.
+			// Contact point permette di sapere quale di questi è il sparo stesso e quale 
+			// è l'altro punto di contatto: esso sarà il punto dove sparo and obj A collidono.
 			
 			
 			// i nemici si distruggeranno al contrario dei prigionieri che verranno solo catturati.

@@ -123,6 +123,6 @@ public class startGameGui : MonoBehaviour {
 	}
 	
 	void OnDestroy(){
-		Time.timeScale = 1f; // riporta la velocit√† normale
+		Time.timeScale = 1f; // riporta la velocità normale
 	}
 }
