@@ -229,7 +229,7 @@ public class generatoreMondo : MonoBehaviour {
 			//scelgo un punto random in un gruppetto di prigionieri
 			int index = Random.Range (0, posizioniVuote.Count);
 			//scelgo lo spazio occupato da 1 a 9
-			int spacePigeon = Random.Range(1, 10);
+			int spazioOccupato = Random.Range(1, 10);
 
 			print ("piazza gruppe " + i);
 			print ("piazza calla " + index);
@@ -242,7 +242,7 @@ public class generatoreMondo : MonoBehaviour {
 			
 			for (int m = 0; m < 3; m++) {
 				for (int n = 0; n < 3; n++) {
-					if (prigioniero != null && ctrPrigionieri < spacePigeon) {
+					if (prigioniero != null && ctrPrigionieri < spazioOccupato) {
 						GameObject prigioneroInstance;
 						prigioneroInstance = (GameObject) Instantiate 
 							(prigioniero, new Vector3 (index_i, 2, index_j), Quaternion.identity);
@@ -289,14 +289,14 @@ public class generatoreMondo : MonoBehaviour {
 		//quanti gruppetti di prigionieri da 9 o meno
 		piazzaPrigionieri (LEVEL);
 		//numero di gruppetti di cattivi da tre
-		int numGruppAIcatti = (LEVEL / 3) + 1;
+		int numGruppiCattivi = (LEVEL / 3) + 1;
 		if (ENEMY_NUMBER == ENEMY_NUMBER_LOW) {
-			numGruppAIcatti = (LEVEL / 3) + 1;
+			numGruppiCattivi = (LEVEL / 3) + 1;
 		}
 		if (ENEMY_NUMBER == ENEMY_NUMBER_NORMAL) {
-			numGruppAIcatti = (LEVEL / 2) + 1;
+			numGruppiCattivi = (LEVEL / 2) + 1;
 		}
-		piazzaCoviNemico (numGruppAIcatti);
+		piazzaCoviNemico (numGruppiCattivi);
 	}
 
 	//salva in caso di morte

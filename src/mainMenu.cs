@@ -93,8 +93,8 @@ public class mainMenu : MonoBehaviour
 							if(t.name.Equals("cubo"))
 							{
 								Color l;
-								float outSkin = Random.Range(0f,0.5f);
-								l = new Color(baseColor.r-outSkin,baseColor.g-outSkin,baseColor.b-outSkin, 1);
+								float scurimento = Random.Range(0f,0.5f);
+								l = new Color(baseColor.r-scurimento,baseColor.g-scurimento,baseColor.b-scurimento, 1);
 								
 								t.renderer.material.SetColor ("_Color", l);
 
@@ -126,8 +126,8 @@ public class mainMenu : MonoBehaviour
 							if(t.name.Equals("cubo"))
 							{
 								Color l;
-								float outSkin = Random.Range(0.5f,0.5f);
-								l = new Color(baseColor.r-outSkin,baseColor.g-outSkin,baseColor.b-outSkin, 1);
+								float scurimento = Random.Range(0.5f,0.5f);
+								l = new Color(baseColor.r-scurimento,baseColor.g-scurimento,baseColor.b-scurimento, 1);
 								
 								t.renderer.material.SetColor ("_Color", l);
 								t.renderer.material.SetTexture("_BumpMap", pavimento);

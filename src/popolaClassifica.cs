@@ -49,11 +49,11 @@ public class popolaClassifica : MonoBehaviour
 				if(classificaPunti != null && i < classificaPunti.Count && i >= 0)
 				{
 					string[] punteggio = classificaPunti[i].Split("|".ToCharArray());
-					bool que = false;
+					bool evidenzia = false;
 					
 					if (("" + statistiche.score).Equals(punteggio[1]) && ("" + (statistiche.level-1)).Equals(punteggio[0]) && ("" + statistiche.prisoner_saved).Equals(punteggio[3]))
 					{
-						que = true;
+						evidenzia = true;
 					}
 					
 					foreach(Transform t in this.transform)
@@ -62,7 +62,7 @@ public class popolaClassifica : MonoBehaviour
 						{
 							t.gameObject.GetComponent<Text>().color = Color.white;
 							t.gameObject.GetComponent<Text>().fontStyle = FontStyle.BoldAndItalic;
-							if(que)
+							if(evidenzia)
 							{
 								t.gameObject.GetComponent<Text>().color = Color.red;
 							}
@@ -72,7 +72,7 @@ public class popolaClassifica : MonoBehaviour
 						{
 							t.gameObject.GetComponent<Text>().color = Color.yellow;
 							t.gameObject.GetComponent<Text>().fontStyle = FontStyle.BoldAndItalic;
-							if(que)
+							if(evidenzia)
 							{
 								t.gameObject.GetComponent<Text>().color = Color.red;
 							}
@@ -81,7 +81,7 @@ public class popolaClassifica : MonoBehaviour
 						}
 						if(t.name.Contains("level" + (classificaPunti.Count-1 - i - indice)))
 						{
-							if(que)
+							if(evidenzia)
 							{
 								t.gameObject.GetComponent<Text>().color = Color.red;
 							}
@@ -89,7 +89,7 @@ public class popolaClassifica : MonoBehaviour
 						}
 						if(t.name.Contains("saved" + (classificaPunti.Count-1 - i - indice)))
 						{
-							if(que)
+							if(evidenzia)
 							{
 								t.gameObject.GetComponent<Text>().color = Color.red;
 							}
