@@ -12,7 +12,7 @@ public class confermaStartController : MonoBehaviour
 	void Update () 
 	{
 		//centra il menu
-		if(transform.transform.position.y > 30)
+		if(transform.position.y > 30)
 		{
 			rigidbody.velocity = Vector3.zero;
 		}

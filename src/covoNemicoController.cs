@@ -31,8 +31,7 @@ public class covoNemicoController : MonoBehaviour {
 	
 	void piazzaNemico()
 	{
-		GameObject temp;
-		temp=(GameObject)Instantiate(nemico,new Vector3(transform.position.x,2,transform.position.z),Quaternion.identity);
+		Instantiate(nemico,new Vector3(transform.position.x,2,transform.position.z),Quaternion.identity);
 	}
 	
 	

@@ -243,9 +243,7 @@ public class generatoreMondo : MonoBehaviour {
 			for (int m = 0; m < 3; m++) {
 				for (int n = 0; n < 3; n++) {
 					if (prigioniero != null && ctrPrigionieri < spazioOccupato) {
-						GameObject prigioneroInstance;
-						prigioneroInstance = (GameObject) Instantiate 
-							(prigioniero, new Vector3 (index_i, 2, index_j), Quaternion.identity);
+						Instantiate (prigioniero, new Vector3 (index_i, 2, index_j), Quaternion.identity);
 						ctrPrigionieri++;
 						CAPTIVES++;
 					}

@@ -16,7 +16,7 @@ public class helpController : MonoBehaviour
 	void Update () 
 	{
 		//centra il menu
-		if(transform.transform.position.y > 40)
+		if(transform.position.y > 40)
 		{
 			rigidbody.velocity = Vector3.zero;
 		}

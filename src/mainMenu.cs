@@ -118,7 +118,7 @@ public class mainMenu : MonoBehaviour
 						//CREO IL CUBO
 						GameObject cuboCreato = (GameObject) Instantiate(cuboDiProva, new Vector3(x, -0.5f, y), Quaternion.identity);
 						//scala, installo il cubo fisicamente con una altezza random (diversi oggetti per ogni cubo)
-						cuboCreato.transform.localScale = new Vector3(larghezzaMattoni / 1.05f, (1), larghezzaMattoni / 1.05f);
+						cuboCreato.transform.localScale = new Vector3(larghezzaMattoni / 1.05f, 1, larghezzaMattoni / 1.05f);
 						cuboCreato.collider.enabled = false;
 						//setto il colore e applico la map
 						foreach(Transform t in cuboCreato.transform)

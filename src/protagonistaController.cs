@@ -112,7 +112,7 @@ public class protagonistaController : MonoBehaviour {
 			
 				if ((cannone != null) && (projectile != null) && (Time.time > nextFire)) {
 			
-					GameObject sparo = (GameObject)Instantiate (projectile, cannone.transform.position, transform.rotation);
+					Instantiate (projectile, cannone.transform.position, transform.rotation);
 					nextFire = Time.time + fireRate;
 				}
 					
